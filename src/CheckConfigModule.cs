@@ -64,7 +64,10 @@ namespace xmds_battle_server.CYVATROModule
                         // Recurses into chained spells; a child that fails the range check becomes
                         // baseID, so later frames chaining that same spell are not checked or
                         // logged again.
-                        if (baseID != sp.Spell.SpellID && !CheckSpellRange(Templates, skillItem, Templates.Templates.getSpell(sp.Spell.SpellID), baseID))
+                        SpellTemplate child = Templates.Templates.getSpell(sp.Spell.SpellID);
+                        if (child == null)
+                            log.Error("技能：" + skillItem.ID + "-" + skillItem.Name + ", 配置了不存在的法术：" + sp.Spell.SpellID);
+                        else if (baseID != sp.Spell.SpellID && !CheckSpellRange(Templates, skillItem, child, baseID))
                         {
                             baseID = sp.Spell.SpellID;
                         }
