@@ -2,7 +2,6 @@ using CommonAI.Zone;
 using CommonAI.Zone.ZoneEditor;
 using CommonLang.Log;
 using CommonLang;
-using xmds_battle_server;
 
 namespace xmds_battle_server.CYVATROModule
 {
